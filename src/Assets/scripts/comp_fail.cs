@@ -189,6 +189,7 @@ public class comp_fail : MonoBehaviour
 		VRLoading.SetActive(false);
 		fail_Left.SetActive(false);
 		fail_Right.SetActive(false);
+		AudioListener.volume = 1;
 		Application.LoadLevel(Application.loadedLevel);
 		Time.timeScale = 1;
 

@@ -20,6 +20,7 @@ public class main_menu : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		StartCoroutine (loadingscreen ());
 	}
 	
 	// Update is called once per frame
