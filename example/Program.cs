@@ -10,7 +10,6 @@ public static class Program
 	public static void Main(string[] args)
 	{
 		Open(args.Length > 0 ? int.Parse(args[0]) : 0);
-		Console.WriteLine(Show());
 		string line;
 		while ((line = Console.ReadLine()) != null)
 			Console.WriteLine(Command(line));
@@ -45,7 +44,7 @@ public static class Program
 		return Show();
 	}
 
-	public static string Show()
+	static string Show()
 	{
 		return "scene " + Application.loadedLevel + ", volume " + AudioListener.volume + ", time " + Time.timeScale + ":"
 			+ string.Concat(Engine.Objects.Where(o => o.activeInHierarchy).Select(o => " " + o.name + (o.GetComponent<Text>() == null ? "" : "=" + o.GetComponent<Text>().text)));
