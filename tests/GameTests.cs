@@ -122,9 +122,8 @@ public class GameTests
 		Assert.Equal("2,", Play("wait 4.9")[1]);
 		Assert.Equal(new[] { "scene", "3,", "volume", "1," }, Play("wait 0.1")[..4]);
 
-		PlayerPrefs.SetInt("count", 5);
-		Play("hit complete");
-		Assert.Equal(5, PlayerPrefs.GetInt("count"));
+		Play("hit complete", "hit complete");
+		Assert.Equal(2, PlayerPrefs.GetInt("count"));
 	}
 
 	[Fact]

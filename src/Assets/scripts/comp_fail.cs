@@ -99,7 +99,7 @@ public class comp_fail : MonoBehaviour
 
 			int count=PlayerPrefs.GetInt("count");
 			
-			if(Application.loadedLevel>count)
+			if(Application.loadedLevel-1>count)
 			{
 				count++;
 			}
