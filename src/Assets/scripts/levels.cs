@@ -14,11 +14,11 @@ public class levels : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		int a = PlayerPrefs.GetInt ("count");
+		int count = PlayerPrefs.GetInt ("count");
 
-		Debug.Log ("After Player: " + a);
+		Debug.Log ("After Player: " + count);
 		
-		for (int i=0; i<a; i++) {
+		for (int i=0; i<count; i++) {
 			
 			lockimages [i].SetActive (false);
 		}
