@@ -27,7 +27,7 @@ public class comp_fail : MonoBehaviour
 
 	void Awake()
 	{
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	// Use this for initialization

@@ -14,7 +14,7 @@ public class main_menu : MonoBehaviour
 
 	void Awake()
 	{
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	// Use this for initialization
